@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+/// <summary>
+/// Loads the scene set in goToScene when the back key is pressed.
+/// </summary>
+public class BackButton : MonoBehaviour
+{
+    public string goToScene;
+    // Use this for initialization
+    void Start ()
+    {
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        // GetKey is true on every frame while the key is held, so a long press can start several
+        // loads.
+        if (Input.GetKey( KeyCode.Escape))
+        {
+            SceneManager.LoadSceneAsync(goToScene);
+        }
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty placeholder component with no behaviour.
+/// </summary>
+public class Left_Button : MonoBehaviour
+{
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+    }
+}

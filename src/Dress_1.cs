@@ -24,7 +24,7 @@ public class Dress_1 : MonoBehaviour {
                 dress.transform.position = GameObject.Find("kite1point").transform.position;
                 dress.transform.parent = basket.transform;
                 // Removing Drag keeps the item fixed in the basket.
-                Destroy(dress.GetComponent<Drag>());
+                Destroy(dress.GetComponent<Drag_Game3>());
                 // The object name must be a whole number or int.Parse throws; it is stored
                 // zero-based, so name "1" is added as 0.
                 var n = int.Parse(this.gameObject.name) - 1;

@@ -23,7 +23,7 @@ public class Dress_2 : MonoBehaviour {
             {
                 dress.transform.position = GameObject.Find("kite2point").transform.position;
                 dress.transform.parent = basket.transform;
-                Destroy(dress.GetComponent<Drag>());
+                Destroy(dress.GetComponent<Drag_Game3>());
                 // The object name must parse as an integer; name "2" is stored as 1.
                 var n = int.Parse(this.gameObject.name) - 1;
                 GameManager.Instance.list1.Add(n);

@@ -23,7 +23,7 @@ public class Dress_3 : MonoBehaviour
             this.dress.transform.position = GameObject.Find("kite3point").transform.position;
             this.dress.transform.parent = this.basket.transform;
             // Removing Drag fixes the dress in the basket so it cannot be pulled out again.
-            UnityEngine.Object.Destroy(this.dress.GetComponent<Drag>());
+            UnityEngine.Object.Destroy(this.dress.GetComponent<Drag_Game3>());
             // The object name must parse as an integer, so "3" is stored as index 2; any other
             // name throws FormatException.
             int num = int.Parse(base.gameObject.name) - 1;

@@ -35,7 +35,7 @@ public class InvoiceSceneScript1 : MonoBehaviour {
 			// from restarting the sequence while it runs.
 			this.gameObject.GetComponent<BoxCollider>().enabled = false;		
 
-			Destroy(GameObject.Find("scanner").GetComponent<Drag1_Game3>());
+			Destroy(GameObject.Find("scanner").GetComponent<Drag_Game3>());
 
 			yield return new WaitForSeconds(1f);
 

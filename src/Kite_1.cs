@@ -25,7 +25,7 @@ public class Kite_1 : MonoBehaviour
         if (Kite_1.kite_plus < 3 && col.gameObject.tag == "basket")
         {
             this.kite.transform.position = GameObject.Find("kite1point").transform.position;
-            UnityEngine.Object.Destroy(this.kite.GetComponent<Drag>());
+            UnityEngine.Object.Destroy(this.kite.GetComponent<Drag_Game3>());
             // The object name must be an integer; "1" is stored in GameManager.Instance.lst as 0.
             int num = int.Parse(base.gameObject.name) - 1;
             GameManager.Instance.lst.Add(num);

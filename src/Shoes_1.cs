@@ -29,7 +29,7 @@ public class Shoes_1 : MonoBehaviour {
 				shoes.transform.position = point.transform.position;
 				// Removing Drag pins the shoe to the basket point so it cannot be dragged back
 				// out.
-				Destroy(shoes.GetComponent<Drag>());
+				Destroy(shoes.GetComponent<Drag_Game3>());
 				shoes_plus++;
 				shoes.GetComponent<SpriteRenderer>().sortingOrder = 1;
 

@@ -22,7 +22,7 @@ public class Shoes_2 : MonoBehaviour {
 				// position ends the same either way.
 				shoes.transform.position = point.transform.position;
 				shoes.transform.parent = basket.transform;
-				Destroy(shoes.GetComponent<Drag>());
+				Destroy(shoes.GetComponent<Drag_Game3>());
 				shoes.GetComponent<SpriteRenderer>().sortingOrder = 1;
 				Shoes_1.shoes_plus++;
 

@@ -20,7 +20,7 @@ public class Shoes_3 : MonoBehaviour {
 			{
 				shoes.transform.parent = basket.transform;
 				shoes.transform.position = point.transform.position;
-				Destroy(shoes.GetComponent<Drag>());
+				Destroy(shoes.GetComponent<Drag_Game3>());
 				shoes.GetComponent<SpriteRenderer>().sortingOrder = 1;
 				Shoes_1.shoes_plus++;
 

@@ -33,7 +33,7 @@ public class Thread2_2 : MonoBehaviour
           
             thread.transform.position = GameObject.Find("thread1point2").transform.position;
             thread.transform.parent = basket.transform;
-            Destroy(thread.GetComponent<Drag>());
+            Destroy(thread.GetComponent<Drag_Game3>());
             Thread_1.thread_plus++;
         }
     }

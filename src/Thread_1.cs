@@ -32,7 +32,7 @@ public class Thread_1 : MonoBehaviour
 
            thread.transform.position = GameObject.Find("thread1point").transform.position;
             // Removing Drag stops the thread from being dragged back out once placed.
-            Destroy(thread.GetComponent<Drag>());
+            Destroy(thread.GetComponent<Drag_Game3>());
             thread.transform.parent = basket.transform;
             thread_plus++;
 

@@ -33,7 +33,7 @@ public class Thread_3 : MonoBehaviour
           
             thread.transform.position = GameObject.Find("thread1point3").transform.position;
             thread.transform.parent = basket.transform;
-            Destroy(thread.GetComponent<Drag>());
+            Destroy(thread.GetComponent<Drag_Game3>());
             Thread_1.thread_plus++;
         }
     }

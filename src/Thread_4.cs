@@ -24,7 +24,7 @@ public class Thread_4 : MonoBehaviour
         if (Thread_1.thread_plus < 4 && col.gameObject.tag == "basket")
         {
             thread.transform.position = GameObject.Find("thread1point4").transform.position;
-            Destroy(thread.GetComponent<Drag>());
+            Destroy(thread.GetComponent<Drag_Game3>());
             thread.transform.parent = basket.transform;
             Thread_1.thread_plus++;
         }

@@ -28,7 +28,7 @@ public class jewel_1 : MonoBehaviour
 
             jewel.transform.parent = basket.transform;
             jewel.transform.position = point.transform.position;
-            Destroy(jewel.GetComponent<Drag>());
+            Destroy(jewel.GetComponent<Drag_Game3>());
             // Sorting order 1 draws the placed jewel above the basket sprite.
             jewel.GetComponent<SpriteRenderer>().sortingOrder = 1;
             jewel_plus++;

@@ -25,7 +25,7 @@ public class jewel_2 : MonoBehaviour
 
             jewel.transform.position = point.transform.position;
             jewel.transform.parent = basket.transform;
-            Destroy(jewel.GetComponent<Drag>());
+            Destroy(jewel.GetComponent<Drag_Game3>());
             // Order 1 keeps the jewel drawn in front of the basket.
             jewel.GetComponent<SpriteRenderer>().sortingOrder = 1;
             jewel_1.jewel_plus++;

@@ -23,7 +23,7 @@ public class jewel_3 : MonoBehaviour {
 			{
 				jewel.transform.parent = basket.transform;
 				jewel.transform.position = point.transform.position;
-				Destroy(jewel.GetComponent<Drag>());
+				Destroy(jewel.GetComponent<Drag_Game3>());
 				jewel_1.jewel_plus++;
 				jewel.GetComponent<SpriteRenderer>().sortingOrder = 1;
 			}	

@@ -20,7 +20,7 @@ public class kite_2 : MonoBehaviour
         if (Kite_1.kite_plus < 3 && col.gameObject.tag == "basket")
         {
             this.kite.transform.position = GameObject.Find("kite2point").transform.position;
-            UnityEngine.Object.Destroy(this.kite.GetComponent<Drag>());
+            UnityEngine.Object.Destroy(this.kite.GetComponent<Drag_Game3>());
             // The name is parsed as a 1-based integer, and a name that is not a number throws.
             int num = int.Parse(base.gameObject.name) - 1;
             GameManager.Instance.lst.Add(num);

@@ -21,7 +21,7 @@ public class kite_3 : MonoBehaviour
         {
             this.kite.transform.position = GameObject.Find("kite3point").transform.position;
             this.kite.transform.parent = this.basket.transform;
-            UnityEngine.Object.Destroy(this.kite.GetComponent<Drag>());
+            UnityEngine.Object.Destroy(this.kite.GetComponent<Drag_Game3>());
             // The name is parsed as a 1-based integer and stored 0-based in lst.
             int num = int.Parse(base.gameObject.name) - 1;
             GameManager.Instance.lst.Add(num);

@@ -59,7 +59,7 @@ namespace brilarix
                 value2 = 0;
                 // Removing Drag first stops the player from grabbing the brush back before it is
                 // parked and hidden.
-                Destroy(GameObject.Find("brush").GetComponent<Drag>());
+                Destroy(GameObject.Find("brush").GetComponent<Drag_Game3>());
                 GameObject.Find("brush").transform.localPosition = new Vector2(4.38f, -2.62f);
                 GameObject.Find("brush").GetComponent<SpriteRenderer>().enabled = false;
 	            GameObject.Find("brush2").GetComponent<Image>().enabled = false;
@@ -125,7 +125,7 @@ namespace brilarix
                 other.gameObject.GetComponent<SpriteRenderer>().enabled = true;
                 if (listofshampo.Count == 55)
                 {
-                    Destroy(gameObject.GetComponent<Drag>());
+                    Destroy(gameObject.GetComponent<Drag_Game3>());
                     GameObject.Find("shampopart").GetComponent<ParticleSystem>().Stop();
                     iTween.ScaleTo(GameObject.Find("showerbtn"), iTween.Hash("x", 1.2f, "y", 1.2f, "islocal", true, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "time", 1f));
                     GameObject.Find("showerbtn").GetComponent<Button>().enabled = true;
@@ -152,7 +152,7 @@ namespace brilarix
                 // Same pattern as the shampoo step, with 30 bubbles instead of 55.
                 if (listofbuble.Count == 30)
                 {
-                    Destroy(gameObject.GetComponent<Drag>());
+                    Destroy(gameObject.GetComponent<Drag_Game3>());
                     GameObject.Find("soapart").GetComponent<ParticleSystem>().Stop();
                     gameObject.transform.localPosition = new Vector2(-1.95f, -2.41f);
                     GameObject.Find("soap").GetComponent<SpriteRenderer>().enabled = false;

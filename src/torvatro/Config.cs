@@ -116,12 +116,12 @@ namespace torvatro
 		public static void add_drag(String ob)
 		{	 
 		      // Each call adds another Drag component.
-		      GameObject.Find(ob).AddComponent<Drag>();
+		      GameObject.Find(ob).AddComponent<Drag_Game3>();
 		}
 
 		public static void _destroy_drag(String ob)
 		{	 
-			Destroy(GameObject.Find(ob).GetComponent<Drag>());
+			Destroy(GameObject.Find(ob).GetComponent<Drag_Game3>());
 
 		}
 

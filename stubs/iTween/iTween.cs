@@ -2,7 +2,7 @@
 // and fades objects over game time, driven by the engine stand-in's player loop. Keys are read
 // case-insensitively; numbers may be int, float or double; "speed" gives time = distance / speed.
 // Linear is exact; every other ease uses one smooth curve from 0 to 1. A new tween of the same
-// kind on the same object replaces the old one.
+// kind on the same object replaces the old one (a delayed one does so when its delay is over).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -107,7 +107,7 @@ public class iTween
     static void Add(Tween t)
     {
         if (t.target == null) throw new NullReferenceException("iTween needs a target object");
-        tweens.RemoveAll(o => o.target == t.target && o.kind == t.kind);
+        if (t.delay <= 0) tweens.RemoveAll(o => o.target == t.target && o.kind == t.kind);
         tweens.Add(t);
     }
 
@@ -117,7 +117,7 @@ public class iTween
     {
         tweens.RemoveAll(t => t.target == null);
         foreach (var t in tweens.ToList())
-            if (t.target.activeInHierarchy && t.Advance(dt)) tweens.Remove(t);
+            if (tweens.Contains(t) && t.target.activeInHierarchy && t.Advance(dt)) tweens.Remove(t);
     }
 
     /// <summary>The Hash, with its keys in lower case.</summary>
@@ -149,7 +149,8 @@ public class iTween
         internal Vector3? absolute;
         internal bool by, shortest, shake;
         Vector3 from, to;
-        float time, delay, elapsed, length;
+        internal float delay;
+        float time, elapsed, length;
         bool begun;
         readonly bool linear;
         readonly LoopType loop;
@@ -165,6 +166,7 @@ public class iTween
 
         void Begin()
         {
+            tweens.RemoveAll(o => o != this && o.target == target && o.kind == kind && o.begun);
             begun = true;
             from = read();
             float?[] axes = { args.Number("x"), args.Number("y"), args.Number("z") };

@@ -35,14 +35,14 @@ public class shop_enter_2 : MonoBehaviour {
 
 		
 		
-		// The drive-out tween starts but the level loads right after it, with no wait, so the
-		// departure is barely seen.
+		// The 3 second wait below matches the drive-out, so the car has left before the level
+		// loads.
 		iTween.MoveTo(GameObject.Find("lamo"), iTween.Hash("x",12.48f,"y",-1.1f, "islocal", true,"time", 3f,"easeType", iTween.EaseType.linear));
 		torvatro.Config.play_sound("car_s",1);
 		
 		GameObject.Find("back_tyre").GetComponent<Animator>().enabled = true;
 		GameObject.Find("front_tyre").GetComponent<Animator>().enabled = true;
-		
+		yield return new WaitForSeconds(3f);
 		LoadingScene.SceneNumber = 22;
 		Application.LoadLevel("LoadingScene");
 

@@ -59,7 +59,7 @@ public class shop_inner_dressing_3 : MonoBehaviour {
         GameObject.Find("left_curtain_closed").GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("right_curtain_closed").GetComponent<SpriteRenderer>().enabled = false; 
         GameObject.Find("next_btn").GetComponent<tk2dButton>().enabled = true;
-        GameObject.Find("back_btn").GetComponent<tk2dButton>().enabled = true;
+        GameObject.Find("back_btn").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("next_btn").GetComponent<SpriteRenderer>().enabled = true;
         GameObject.Find("back_btn").GetComponent<SpriteRenderer>().enabled = true;
         yield return new WaitForSeconds(0.4f);

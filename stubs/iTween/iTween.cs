@@ -2,7 +2,8 @@
 // and fades objects over game time, driven by the engine stand-in's player loop. Keys are read
 // case-insensitively; numbers may be int, float or double; "speed" gives time = distance / speed.
 // Linear is exact; every other ease uses one smooth curve from 0 to 1. A new tween of the same
-// kind on the same object replaces the old one.
+// kind on the same object replaces the old one; as in iTween, a delayed one does so only when its
+// delay ends.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -107,7 +108,7 @@ public class iTween
     static void Add(Tween t)
     {
         if (t.target == null) throw new NullReferenceException("iTween needs a target object");
-        tweens.RemoveAll(o => o.target == t.target && o.kind == t.kind);
+        if (t.delay <= 0) tweens.RemoveAll(o => o.target == t.target && o.kind == t.kind && o.delay <= 0);
         tweens.Add(t);
     }
 
@@ -117,7 +118,7 @@ public class iTween
     {
         tweens.RemoveAll(t => t.target == null);
         foreach (var t in tweens.ToList())
-            if (t.target.activeInHierarchy && t.Advance(dt)) tweens.Remove(t);
+            if (tweens.Contains(t) && t.target.activeInHierarchy && t.Advance(dt)) tweens.Remove(t);
     }
 
     /// <summary>The Hash, with its keys in lower case.</summary>
@@ -149,7 +150,8 @@ public class iTween
         internal Vector3? absolute;
         internal bool by, shortest, shake;
         Vector3 from, to;
-        float time, delay, elapsed, length;
+        internal float delay;
+        float time, elapsed, length;
         bool begun;
         readonly bool linear;
         readonly LoopType loop;
@@ -194,7 +196,11 @@ public class iTween
         internal bool Advance(float dt)
         {
             if (delay > 0) { delay -= dt; if (delay > 0) return false; dt = -delay; delay = 0; }
-            if (!begun) Begin();
+            if (!begun)
+            {
+                tweens.RemoveAll(o => o != this && o.begun && o.target == target && o.kind == kind);
+                Begin();
+            }
             elapsed += dt;
             float t = time <= 0 ? 1 : elapsed / time;
             bool ended = false;

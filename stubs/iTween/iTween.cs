@@ -2,7 +2,8 @@
 // and fades objects over game time, driven by the engine stand-in's player loop. Keys are read
 // case-insensitively; numbers may be int, float or double; "speed" gives time = distance / speed.
 // Linear is exact; every other ease uses one smooth curve from 0 to 1. A new tween of the same
-// kind on the same object replaces the old one (a delayed one does so when its delay is over).
+// kind on the same object replaces the old one; as in iTween, a delayed one does so only when its
+// delay ends.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -107,7 +108,7 @@ public class iTween
     static void Add(Tween t)
     {
         if (t.target == null) throw new NullReferenceException("iTween needs a target object");
-        if (t.delay <= 0) tweens.RemoveAll(o => o.target == t.target && o.kind == t.kind);
+        if (t.delay <= 0) tweens.RemoveAll(o => o.target == t.target && o.kind == t.kind && o.delay <= 0);
         tweens.Add(t);
     }
 

@@ -135,8 +135,11 @@ public class ShellTests : HostTest
         Engine.Frame();
         var colour = bg.GetComponent<Image>().color;
         Assert.Contains(colour, exit.arrayOfColors);
-        Engine.Run(0.2f);
-        Assert.Equal(colour, bg.GetComponent<Image>().color);
+        for (int i = 0; i < 10; i++)
+        {
+            Engine.Frame();
+            Assert.Equal(colour, bg.GetComponent<Image>().color);
+        }
         Engine.ReleaseKey(KeyCode.Escape);
         Assert.True(bg.activeSelf);
         Assert.False(exit.playOfMainPage.activeSelf || exit.rateOfMainPage.activeSelf);

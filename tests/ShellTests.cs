@@ -323,7 +323,7 @@ public class ShellTests : HostTest
             (n => E.rotate(n, 90, 1), 90), (n => E.rotate(G(n), 90, 1), 90),
             (n => W.rotation(n, 90, 1), 90), (n => W.RotateTo(n, 90, 1), 90),
             (n => C.z_rotate(n, 90, 1), 90), (n => C.z_rotate_local(n, 90, 1), 120),
-            (n => W.tyre_rotation(n, 180, 0.25f), 120),
+            (n => W.tyre_rotation(n, 180, 90), 120),
         };
         var sizes = new (Action<string> send, Vector3 end)[]
         {
@@ -347,7 +347,7 @@ public class ShellTests : HostTest
     {
         var loops = new Action<string>[]
         {
-            n => E.rotate_by(n, 0.5f), n => E.rotate_by(G(n), 0.5f),
+            n => E.rotate_by(n, 180), n => E.rotate_by(G(n), 180),
             n => E.shake(n, 20, 20, 1), n => E.shake(G(n), 20, 20, 1), n => E.shake_x(n, 20, 1), n => E.shake_y(G(n), 20, 1),
             n => E.shake_z(n, 20, 1),
             n => E.pop_up(n), n => E.pop_up(G(n)),

@@ -53,12 +53,11 @@ public class iTween
         Add(t);
     }
 
-    /// <summary>Turns by the given amounts about each axis, in the object's own space; as in iTween, an amount is in whole turns (times 360 degrees).</summary>
+    /// <summary>Turns by the given degrees about each axis, in the object's own space.</summary>
     public static void RotateBy(GameObject target, Hashtable args)
     {
         var a = new Args(args);
         a.values["islocal"] = true;
-        foreach (var k in new[] { "x", "y", "z" }) if (a.Has(k)) a.values[k] = a.Number(k) * 360;
         var t = Rotation(target, a);
         t.by = true;
         Add(t);

@@ -2,7 +2,8 @@
 // and fades objects over game time, driven by the engine stand-in's player loop. Keys are read
 // case-insensitively; numbers may be int, float or double; "speed" gives time = distance / speed.
 // Linear is exact; every other ease uses one smooth curve from 0 to 1. A new tween of the same
-// kind on the same object replaces the old one.
+// kind on the same object replaces the old one, unless it is the same call as the running one,
+// which then runs on (as iTween does for a call made every frame from Update).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -107,6 +108,7 @@ public class iTween
     static void Add(Tween t)
     {
         if (t.target == null) throw new NullReferenceException("iTween needs a target object");
+        if (tweens.Any(o => o.target == t.target && o.kind == t.kind && o.Same(t))) return;
         tweens.RemoveAll(o => o.target == t.target && o.kind == t.kind);
         tweens.Add(t);
     }
@@ -161,6 +163,12 @@ public class iTween
             delay = args.Number("delay") ?? 0;
             linear = args.Enum("easetype", EaseType.easeOutQuad) == EaseType.linear;
             loop = args.Enum("looptype", LoopType.none);
+        }
+
+        internal bool Same(Tween o)
+        {
+            return by == o.by && args.values.Count == o.args.values.Count
+                && args.values.All(e => o.args.values.ContainsKey(e.Key) && Equals(e.Value, o.args.values[e.Key]));
         }
 
         void Begin()

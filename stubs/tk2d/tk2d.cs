@@ -7,9 +7,14 @@ public class tk2dButton : MonoBehaviour
     public GameObject targetObject;
     public string messageName = "";
 
-    /// <summary>A click: while enabled, the target gets the message (a coroutine message starts it).</summary>
+    /// <summary>
+    /// A click: while enabled, the target gets the message (a coroutine message starts it). A
+    /// button whose collider is turned off can't be hit, as in 2D Toolkit.
+    /// </summary>
     public void Click()
     {
+        var hit = GetComponent<Collider>();
+        if (hit != null && !hit.enabled) return;
         if (enabled && gameObject.activeInHierarchy && targetObject != null) targetObject.SendMessage(messageName);
     }
 }

@@ -3,7 +3,8 @@
 // case-insensitively; numbers may be int, float or double; "speed" gives time = distance / speed.
 // Linear is exact; every other ease uses one smooth curve from 0 to 1. A new tween of the same
 // kind on the same object replaces the old one; as in iTween, a delayed one does so only when its
-// delay ends.
+// delay ends, and the same call as a running one is dropped, so that the running one runs on (a
+// call made every frame from Update).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -108,6 +109,7 @@ public class iTween
     static void Add(Tween t)
     {
         if (t.target == null) throw new NullReferenceException("iTween needs a target object");
+        if (tweens.Any(o => o.target == t.target && o.kind == t.kind && o.Same(t))) return;
         if (t.delay <= 0) tweens.RemoveAll(o => o.target == t.target && o.kind == t.kind && o.delay <= 0);
         tweens.Add(t);
     }
@@ -163,6 +165,12 @@ public class iTween
             delay = args.Number("delay") ?? 0;
             linear = args.Enum("easetype", EaseType.easeOutQuad) == EaseType.linear;
             loop = args.Enum("looptype", LoopType.none);
+        }
+
+        internal bool Same(Tween o)
+        {
+            return by == o.by && args.values.Count == o.args.values.Count
+                && args.values.All(e => o.args.values.ContainsKey(e.Key) && Equals(e.Value, o.args.values[e.Key]));
         }
 
         void Begin()

@@ -2,7 +2,8 @@
 // and fades objects over game time, driven by the engine stand-in's player loop. Keys are read
 // case-insensitively; numbers may be int, float or double; "speed" gives time = distance / speed.
 // Linear is exact; every other ease uses one smooth curve from 0 to 1. A new tween of the same
-// kind on the same object replaces the old one.
+// kind on the same object replaces the old one, unless it repeats the running one exactly: then,
+// as in iTween, the new one is dropped (scripts call the same tween from Update every frame).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -107,6 +108,7 @@ public class iTween
     static void Add(Tween t)
     {
         if (t.target == null) throw new NullReferenceException("iTween needs a target object");
+        if (tweens.Any(o => o.target == t.target && o.kind == t.kind && o.by == t.by && o.args.Same(t.args))) return;
         tweens.RemoveAll(o => o.target == t.target && o.kind == t.kind);
         tweens.Add(t);
     }
@@ -128,6 +130,7 @@ public class iTween
         internal bool Has(string key) { return values.ContainsKey(key); }
         internal object Get(string key) { object v; return values.TryGetValue(key, out v) ? v : null; }
         internal float? Number(string key) { return Has(key) ? Convert.ToSingle(Get(key)) : (float?)null; }
+        internal bool Same(Args o) { return values.Count == o.values.Count && values.All(e => o.Has(e.Key) && Equals(e.Value, o.Get(e.Key))); }
         internal bool Bool(string key) { return Has(key) && Convert.ToBoolean(Get(key)); }
         internal T Enum<T>(string key, T fallback) where T : struct
         {
@@ -142,7 +145,7 @@ public class iTween
     {
         internal readonly GameObject target;
         internal string kind;
-        readonly Args args;
+        internal readonly Args args;
         readonly Func<Vector3> read;
         readonly Action<Vector3> write;
         internal Vector3[] path;

@@ -188,10 +188,11 @@ public class ShoppingTests : HostTest
         foreach (var n in new[] { "small_Hole", "Mediam_Hole", "Large_Hole", "stone1", "stone2", "seeds" }) Hidden(Copies(n, 1));
         Still(Copies("tomatoo", 9).Concat(Copies("plant", 1)).ToArray());
         Make("front");
-        var tools = new[] { "Diging_Button", "Diging_Button1", "pack_seeds", "pack_seeds1", "water-tool 1", "water-tool 2" };
-        var objects = tools.Select((n, i) => Make(n, typeof(Button), typeof(Animator))).ToArray();
+        var buttons = new[] { "Diging_Button", "Diging_Button1", "pack_seeds", "pack_seeds1", "water-tool 1", "water-tool 2" };
+        var objects = buttons.Select(n => Make(n, typeof(Button), typeof(Animator))).ToArray();
         Make("shovel", objects[0], typeof(SpriteRenderer));
-        for (int i = 0; i < tools.Length; i++)
+        // The second of each pair starts hidden (and open); the first starts shown and shut.
+        for (int i = 0; i < buttons.Length; i++)
         {
             objects[i].GetComponent<Animator>().enabled = false;
             objects[i].GetComponent<Button>().enabled = i % 2 == 1;
@@ -202,10 +203,10 @@ public class ShoppingTests : HostTest
         garden.pack_1 = objects[2]; garden.pack_2 = objects[3];
         garden.water_tool_1 = objects[4]; garden.water_tool_2 = objects[5];
         System.Action<string> onlyOpen = n => Assert.Equal(n == null ? new string[0] : new[] { n },
-            tools.Where(t => GameObject.Find(t) != null && Get<Button>(t).enabled));
-        System.Action<string, string, float> tap = (tool, message, wait) =>
+            buttons.Where(t => GameObject.Find(t) != null && Get<Button>(t).enabled));
+        System.Action<string, string, float> tap = (button, message, wait) =>
         {
-            onlyOpen(tool);
+            onlyOpen(button);
             garden.SendMessage(message);
             onlyOpen(null);
             Engine.Run(wait);

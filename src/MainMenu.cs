@@ -77,8 +77,11 @@ public class MainMenu : MonoBehaviour
         // LoadingScene reads this static to pick the next scene; it must be set before loading.
         LoadingScene.SceneNumber = 1000;
         Application.LoadLevel("LoadingScene");
-        // Keeps the background music object alive across the scene change so it keeps playing.
-        DontDestroyOnLoad(GameObject.Find("sound").transform.Find("bg").gameObject);
+        // Keeps the background music object alive across the scene change so it keeps playing; only
+        // a root object can be kept, so it leaves its parent first.
+        GameObject music = GameObject.Find("sound").transform.Find("bg").gameObject;
+        music.transform.parent = null;
+        DontDestroyOnLoad(music);
     }
 
     void Policy()

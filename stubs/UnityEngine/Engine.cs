@@ -188,6 +188,7 @@ namespace UnityEngine
     {
         public static void Log(object message) { Engine.Log.Add(Convert.ToString(message)); }
         public static void LogError(object message) { Engine.Log.Add("Error: " + message); }
+        public static void LogWarning(object message) { Engine.Log.Add("Warning: " + message); }
         public static void DrawLine(Vector3 start, Vector3 end) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
     }

@@ -34,10 +34,12 @@ namespace UnityEngine
         }
         public static void Destroy(Object o, float t) { Destroy(o); }
 
+        /// <summary>Keeps a root object across scene loads; as in Unity, a child is not kept.</summary>
         public static void DontDestroyOnLoad(Object o)
         {
             var go = o as GameObject ?? (o as Component).gameObject;
-            go.transform.root.gameObject.keepOnLoad = true;
+            if (go.transform.parent != null) Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
+            else go.keepOnLoad = true;
         }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }

@@ -15,7 +15,7 @@ public class CosmeticShopTests : HostTest
     /// <summary>The 18 click sounds and the hit effect that the shared helpers play.</summary>
     static void Effects()
     {
-        Sounds(Enumerable.Range(1, 11).Select(i => "click-" + i).Concat(Enumerable.Range(1, 6).Select(i => "click_" + i)).Append("Click-12").ToArray());
+        Sounds(ClickSounds);
         Particles("Hit_03");
     }
 

@@ -58,15 +58,6 @@ public class DressUpTests : HostTest
         return kinds.Select(k => Rig(k.Type, 4)).ToArray();
     }
 
-    static void LoadingScreenOnLoad(Action<string> other = null)
-    {
-        Engine.SceneLoaded = name =>
-        {
-            if (name == "LoadingScene") Add<LoadingScene>(Make("Loading"));
-            else if (other != null) other(name);
-        };
-    }
-
     /// <summary>Trigger patches name1..nameN with the tag, a box and a hidden sprite.</summary>
     static BoxCollider[] Patches(string name, int n, string tag, GameObject parent, params Type[] more)
     {

@@ -6,8 +6,6 @@ using Xunit;
 /// <summary>C1-C7: the main page, the stage and factory maps, and the four factories.</summary>
 public class FactoryTests : HostTest
 {
-    static readonly string[] Clicks = Enumerable.Range(1, 11).Select(i => "click-" + i).Append("Click-12")
-        .Concat(Enumerable.Range(1, 6).Select(i => "click_" + i)).ToArray();
     static readonly string[] Stages = { "cosmetic-factory", "shopping", "makeup", "princess-castle" };
     static readonly string[] StageClicks = { "CosmeticFactoryClick", "ShoppingClick", "MakeupClick", "PrincessCastleClick" };
     static readonly string[] Products = { "Lipstick", "Nail-Polish", "Eye-Shade", "Blusher" };
@@ -19,7 +17,7 @@ public class FactoryTests : HostTest
     /// <summary>The random click sounds and the hit effect that every button plays.</summary>
     static void Common()
     {
-        Sounds(Clicks);
+        Sounds(ClickSounds);
         Particles("Hit_03");
     }
 
@@ -145,11 +143,7 @@ public class FactoryTests : HostTest
     /// </summary>
     static void PlayMap<T>(string scene, string[] stages, string[] clicks, Func<int> count, int[] numbers, string[] scenes) where T : MonoBehaviour
     {
-        Engine.SceneLoaded = name =>
-        {
-            if (name == "LoadingScene") Add<LoadingScene>(Make("Loading"));
-            if (name == scene) Map<T>(stages, clicks);
-        };
+        LoadingScreenOnLoad(name => { if (name == scene) Map<T>(stages, clicks); });
         Application.LoadLevel(scene);
         for (int i = 0; i < stages.Length; i++)
         {
@@ -182,7 +176,7 @@ public class FactoryTests : HostTest
         var hit = GameObject.Find("Hit_03");
         Assert.True(hit.GetComponent<ParticleSystem>().isPlaying);
         Assert.Equal(play.transform.position, hit.transform.position);
-        Assert.Equal(1, Clicks.Sum(n => Sound(n).PlayCount));
+        Assert.Equal(1, ClickSounds.Sum(n => Sound(n).PlayCount));
         Engine.Frame();
         Assert.Equal("3.MainSelectionScene", Engine.ActiveScene);
     }
@@ -248,7 +242,7 @@ public class FactoryTests : HostTest
         Engine.Run(1);
         lever.Click();
         Assert.Equal(1, GameObject.Find("Hit_03").GetComponent<ParticleSystem>().PlayCount);
-        Assert.Equal(1, Clicks.Sum(n => Sound(n).PlayCount));
+        Assert.Equal(1, ClickSounds.Sum(n => Sound(n).PlayCount));
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -54,6 +55,20 @@ public abstract class HostTest
         var cam = Make("Main Camera", typeof(Camera));
         cam.tag = "MainCamera";
         return cam.GetComponent<Camera>();
+    }
+
+    /// <summary>The eighteen click sounds that the shared helpers pick from.</summary>
+    protected static readonly string[] ClickSounds = Enumerable.Range(1, 11).Select(i => "click-" + i).Append("Click-12")
+        .Concat(Enumerable.Range(1, 6).Select(i => "click_" + i)).ToArray();
+
+    /// <summary>Adds the game's loading screen when "LoadingScene" loads, and hands other scenes to build.</summary>
+    protected static void LoadingScreenOnLoad(Action<string> build = null)
+    {
+        Engine.SceneLoaded = name =>
+        {
+            if (name == "LoadingScene") Add<LoadingScene>(Make("Loading"));
+            else if (build != null) build(name);
+        };
     }
 
     protected static T Add<T>(GameObject go) where T : Component

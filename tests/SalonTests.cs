@@ -10,7 +10,7 @@ public class SalonTests : HostTest
     public SalonTests()
     {
         LoadingScene.SceneNumber = 0;
-        Engine.SceneLoaded = n => { if (n == "LoadingScene") Add<LoadingScene>(Make("Loading")); };
+        LoadingScreenOnLoad();
     }
 
     static readonly Type SR = typeof(SpriteRenderer), AN = typeof(Animator), BT = typeof(tk2dButton);

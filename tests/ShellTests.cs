@@ -506,8 +506,7 @@ public class ShellTests : HostTest
     [Fact]
     public void Click_plays_one_of_its_eighteen_sounds_and_hit_and_each_praise_play_theirs()
     {
-        var clicks = Enumerable.Range(1, 11).Select(i => "click-" + i).Append("Click-12")
-            .Concat(Enumerable.Range(1, 6).Select(i => "click_" + i)).ToArray();
+        var clicks = ClickSounds;
         Sounds(clicks);
         for (int n = 1; n <= 200; n++)
         {

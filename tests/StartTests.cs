@@ -22,11 +22,6 @@ public class StartTests : HostTest
         return popup;
     }
 
-    static void LoadingScreenOnLoad()
-    {
-        Engine.SceneLoaded = name => { if (name == "LoadingScene") Add<LoadingScene>(Make("Loading")); };
-    }
-
     [Fact]
     public void Start_goes_from_the_first_scene_through_the_loading_screen_to_the_main_menu()
     {

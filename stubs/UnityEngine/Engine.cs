@@ -108,8 +108,7 @@ namespace UnityEngine
         {
             var name = pendingScene;
             pendingScene = null;
-            foreach (var go in objects.ToList()) if (!go.destroyed && go.transform.parent == null && !go.keepOnLoad) go.DestroyTree();
-            objects.RemoveAll(g => g.destroyed);
+            foreach (var go in objects.ToList()) if (go.transform.parent == null && !go.keepOnLoad) go.DestroyTree();
             coroutines.RemoveAll(c => c.owner.destroyed);
             invokes.RemoveAll(i => i.owner.destroyed);
             ActiveScene = name;

@@ -140,7 +140,7 @@ namespace UnityEngine
             var parts = name.Split('/');
             foreach (var go in Engine.objects.ToList())
             {
-                if (go.destroyed || go.name != parts[parts.Length - 1] || !go.activeInHierarchy) continue;
+                if (go.name != parts[parts.Length - 1] || !go.activeInHierarchy) continue;
                 var t = go.transform;
                 bool fits = true;
                 for (int i = parts.Length - 2; i >= 0 && fits; i--)
@@ -155,7 +155,7 @@ namespace UnityEngine
 
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
-            return Engine.objects.Where(g => !g.destroyed && g.tag == tag && g.activeInHierarchy).ToArray();
+            return Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
         }
         public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
 
@@ -185,6 +185,7 @@ namespace UnityEngine
         {
             foreach (var c in transform.children.ToList()) c.gameObject.DestroyTree();
             destroyed = true;
+            Engine.objects.Remove(this);
             foreach (var c in components) c.destroyed = true;
             if (transform.parent != null) transform.parent.children.Remove(transform);
         }

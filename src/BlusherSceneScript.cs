@@ -250,6 +250,11 @@ public class BlusherSceneScript : MonoBehaviour
 		GameObject.Find("lines").GetComponent<Animator>().enabled = false;
 	}
 
+	void FillerButtonClick()
+	{
+		StartCoroutine(FillerClick(count));
+	}
+
 	/// <summary>
 	/// Handles the click on a colour filler.
 	/// </summary>

@@ -162,6 +162,11 @@ public class EyeShadeSceneScript : MonoBehaviour
         GameObject.Find("lines").GetComponent<Animator>().enabled = false;
     }
 
+    void FillerButtonClick()
+    {
+        StartCoroutine(FillerClick(count));
+    }
+
     /// <summary>
     /// n selects the colour, 1–4, in the same order as count. Other values skip the switch but
     /// still enable the cap adder after 2 s.

@@ -142,6 +142,10 @@ public class LipstickScript : MonoBehaviour
         GameObject.Find("conveyer-rollers").GetComponent<Animator>().enabled=false;
         GameObject.Find("lines").GetComponent<Animator>().enabled=false;
     }
+    void FillerButtonClick()
+    {
+        StartCoroutine(FillerClick(count));
+    }
     /// <summary>
     /// Filling step for colour n (1 blue to 5 green), taken from the argument rather than count.
     /// From click to shaper button it takes 1 + 4 + 1 s in the case, then 2 s for the move, 8 s in

@@ -178,7 +178,6 @@ public class NailPolishScript : MonoBehaviour
 			GameObject.Find("blue-outer-glow").GetComponent<Animator>().enabled = true;
 			break;
 		}
-		GameObject.Find("handle").GetComponent<tk2dButton>().enabled = true;
 		yield break;
 	}
 
@@ -206,6 +205,11 @@ public class NailPolishScript : MonoBehaviour
 		GameObject.Find("conveyer-rollers").GetComponent<Animator>().enabled = false;
 		GameObject.Find("lines").GetComponent<Animator>().enabled = false;
 		yield break;
+	}
+
+	private void FillerButtonClick()
+	{
+		base.StartCoroutine(this.FillerClick(this.count));
 	}
 
 	/// <summary>

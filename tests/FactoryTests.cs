@@ -38,22 +38,21 @@ public class FactoryTests : HostTest
 
     static bool Shown(string name) { return GameObject.Find(name).GetComponent<SpriteRenderer>().enabled; }
 
-    /// <summary>A player's tap on an open button; a filler button passes its colour number.</summary>
-    static void Press(GameObject host, string button, string message, int n = 0)
+    /// <summary>A player's tap on an open button.</summary>
+    static void Press(GameObject host, string button, string message)
     {
         var b = GameObject.Find(button).GetComponent<tk2dButton>();
         Assert.True(b.enabled, button);
-        if (n == 0) Button(b.gameObject, host, message).Click();
-        else host.SendMessage(message, n);
+        Button(b.gameObject, host, message).Click();
     }
 
     /// <summary>Each step's button is pressed; the next one opens only once the step's waits have run.</summary>
-    static void Steps(GameObject host, params (string button, string message, int n, float wait, string next)[] steps)
+    static void Steps(GameObject host, params (string button, string message, float wait, string next)[] steps)
     {
         foreach (var s in steps)
         {
             bool already = Open(s.next);
-            Press(host, s.button, s.message, s.n);
+            Press(host, s.button, s.message);
             Engine.Run(s.wait - 0.1f);
             Assert.True(already == Open(s.next), s.button + " opened " + s.next + " early");
             Engine.Run(0.2f);
@@ -111,14 +110,13 @@ public class FactoryTests : HostTest
     static void PowderFactory<T>(string item, string click, float leverWait, float bowlWait, int number) where T : MonoBehaviour
     {
         var host = Factory<T>(item, FourColours, false, Powder.Append("fluid-in-pipe").ToArray());
-        Steps(host, ("powder-machine-button", "PowderButtonClick", 0, 4, "lever"), ("lever", "LeverClick", 0, leverWait, "bowl-button"),
-            ("bowl-button", "BowlButtonClick", 0, bowlWait, item));
+        Steps(host, ("powder-machine-button", "PowderButtonClick", 4, "lever"), ("lever", "LeverClick", leverWait, "bowl-button"),
+            ("bowl-button", "BowlButtonClick", bowlWait, item));
         for (int i = 0; i < 4; i++)
         {
             var c = FourColours[i];
-            Steps(host, (item, click, 0, 2, c + "-button"),
-                (c + "-button", "FillerClick", i + 1, 6.4f, "cap-adder-button"));
-            if (i < 3) Steps(host, ("cap-adder-button", "CapAdderClick", 0, 4, item));
+            Steps(host, (item, click, 2, c + "-button"), (c + "-button", "FillerButtonClick", 6.4f, "cap-adder-button"));
+            if (i < 3) Steps(host, ("cap-adder-button", "CapAdderClick", 4, item));
         }
         Ending(host, "cap-adder-button", 7.1f, item, FourColours, number);
     }
@@ -220,15 +218,15 @@ public class FactoryTests : HostTest
             .Concat(new[] { "coconut-oil-in-pipe", "coconut-oil", "shaper-button", "shaper-outer-glow", "shaper" }).ToArray());
         Assert.True(Shown("indicator"));
         Assert.True(GameObject.Find("indicator").GetComponent<Animator>().enabled);
-        Steps(host, ("lever", "LeverClick", 0, 4, "lipstick"));
+        Steps(host, ("lever", "LeverClick", 4, "lipstick"));
         Assert.False(Shown("indicator"));
         for (int i = 0; i < 5; i++)
         {
             var c = colours[i];
-            Steps(host, ("lipstick", "LipstickClick", 0, 2, c + "-button"), (c + "-button", "FillerClick", i + 1, 8, "shaper-button"),
-                ("shaper-button", "ShaperClick", 0, 5, "cap-adder"));
+            Steps(host, ("lipstick", "LipstickClick", 2, c + "-button"), (c + "-button", "FillerButtonClick", 8, "shaper-button"),
+                ("shaper-button", "ShaperClick", 5, "cap-adder"));
             Assert.True(Shown(c + "-shaped"));
-            if (i < 4) Steps(host, ("cap-adder", "CapAdderClick", 0, 4, "lipstick"));
+            if (i < 4) Steps(host, ("cap-adder", "CapAdderClick", 4, "lipstick"));
         }
         Ending(host, "cap-adder", 7.1f, "lipstick", colours, 12);
     }
@@ -245,18 +243,36 @@ public class FactoryTests : HostTest
         Assert.Equal(1, ClickSounds.Sum(n => Sound(n).PlayCount));
     }
 
+    /// <summary>The nail-polish factory with its bowl filled and the bottles to pick.</summary>
+    static GameObject NailPolishFactory()
+    {
+        var host = Factory<NailPolishScript>("nailpolish", FourColours, true, "fluid-in-pipe", "fluid", "bowl-button", "bowl-button-glow", "mask", "handle");
+        Steps(host, ("lever", "LeverClick", 5, "bowl-button"), ("bowl-button", "BowlButtonClick", 3, "nailpolish"));
+        return host;
+    }
+
     [Fact]
     public void Nail_polish_factory_fills_and_caps_four_bottles_then_goes_to_the_factory_map()
     {
-        var host = Factory<NailPolishScript>("nailpolish", FourColours, true, "fluid-in-pipe", "fluid", "bowl-button", "bowl-button-glow", "mask", "handle");
-        Steps(host, ("lever", "LeverClick", 0, 5, "bowl-button"), ("bowl-button", "BowlButtonClick", 0, 3, "nailpolish"));
+        var host = NailPolishFactory();
         for (int i = 0; i < 4; i++)
         {
             var c = FourColours[i];
-            Steps(host, ("nailpolish", "NailPolishClick", 0, 2, c + "-button"), (c + "-button", "FillerClick", i + 1, 8, "handle"));
-            if (i < 3) Steps(host, ("handle", "CapAdderClick", 0, 5, "nailpolish"));
+            Steps(host, ("nailpolish", "NailPolishClick", 2, c + "-button"), (c + "-button", "FillerButtonClick", 8, "handle"));
+            if (i < 3) Steps(host, ("handle", "CapAdderClick", 5, "nailpolish"));
         }
         Ending(host, "handle", 9.1f, "nailpolish", FourColours, 12);
+    }
+
+    [Fact]
+    public void Nail_polish_handle_caps_no_bottle_before_its_fill()
+    {
+        var host = NailPolishFactory();
+        Steps(host, ("nailpolish", "NailPolishClick", 2, "pink-button"));
+        Button(GameObject.Find("handle"), host, "CapAdderClick").Click();
+        Engine.Run(6);
+        Assert.Equal(-4.1, GameObject.Find("nailpolishpink").transform.localPosition.x, 1e-3);
+        Assert.True(Open("pink-button"));
     }
 
     [Fact]

@@ -14,6 +14,8 @@ public class MainMenu : MonoBehaviour
     public GameObject rate_us;
     public GameObject more_game;
     public ParticleSystem hit1;
+    // The menu music kept from the first Play; later visits keep it playing instead of their own.
+    static GameObject keptMusic;
 
 
    
@@ -23,6 +25,7 @@ public class MainMenu : MonoBehaviour
     {
       
 
+        if (keptMusic != null) Destroy(GameObject.Find("sound").transform.Find("bg").gameObject);
         ElneRexAds.ShowBanner(ElneRexAds.BannerPosition.TopLeft);
         // StretchToFit makes the 2D camera fill any screen ratio, at the cost of distortion.
         GameObject.Find("tk2dCamera").GetComponent<tk2dCamera>().CurrentResolutionOverride.autoScaleMode = tk2dCameraResolutionOverride.AutoScaleMode.StretchToFit;
@@ -79,9 +82,11 @@ public class MainMenu : MonoBehaviour
         Application.LoadLevel("LoadingScene");
         // Keeps the background music object alive across the scene change so it keeps playing; only
         // a root object can be kept, so it leaves its parent first.
+        if (keptMusic != null) yield break;
         GameObject music = GameObject.Find("sound").transform.Find("bg").gameObject;
         music.transform.parent = null;
         DontDestroyOnLoad(music);
+        keptMusic = music;
     }
 
     void Policy()

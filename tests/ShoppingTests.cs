@@ -96,8 +96,8 @@ public class ShoppingTests : HostTest
 
     static Vector3 NextButton() { return GameObject.Find("nexbtn").transform.localPosition; }
 
-    [Fact]
-    public void Main_menu_swings_its_art_opens_rate_and_more_and_play_loads_the_mode_choice_keeping_the_music()
+    /// <summary>The main menu scene, with its own music playing.</summary>
+    static AudioSource MenuScene()
     {
         MainCamera();
         Sounds("clickbtn");
@@ -110,6 +110,14 @@ public class ShoppingTests : HostTest
         menu.rate_us = Make("rate_us");
         menu.more_game = Make("more_game");
         menu.hit1 = Make("hit1", typeof(ParticleSystem)).GetComponent<ParticleSystem>();
+        return music;
+    }
+
+    [Fact]
+    public void Main_menu_swings_its_art_opens_rate_and_more_and_play_loads_the_mode_choice_keeping_the_music()
+    {
+        var music = MenuScene();
+        var menu = Get<MainMenu>("MainMenu");
         Engine.Run(0.5f);
         Assert.True(Advertisement.Banner.isShowing);
         Assert.Equal(BannerPosition.TOP_LEFT, Advertisement.Banner.position);
@@ -132,6 +140,16 @@ public class ShoppingTests : HostTest
         Assert.Equal(3, Sound("clickbtn").PlayCount);
         LoadsAfterASecond(1000);
         Assert.False(menu);
+        Assert.True(music && music.isPlaying);
+
+        Application.LoadLevel("Main");
+        Engine.Frame();
+        var own = MenuScene();
+        Engine.Frame();
+        Assert.False(own);
+        Button(Make("play"), GameObject.Find("MainMenu"), "playbtn").Click();
+        Engine.Run(1.1f);
+        Assert.Equal("LoadingScene", Engine.ActiveScene);
         Assert.True(music && music.isPlaying);
     }
 

@@ -264,7 +264,9 @@ public class DressUpTests : HostTest
     public void Bath_runs_soap_mask_scrub_shampoo_and_shower_in_turn_and_next_goes_to_the_round_items()
     {
         MainCamera();
-        Sounds("clickbtn", "brushsound", "shamposound", "soapsound", "bubblesound");
+        var bathSounds = new[] { "brushsound", "shamposound", "soapsound", "bubblesound" };
+        Sounds(bathSounds.Append("clickbtn").ToArray());
+        foreach (var n in bathSounds) Sound(n).Play();
         Particles("makepart", "brushpart", "shampopart", "soapart", "btnpart");
         Sprites("hand1", "dust", "hairband", "pimple1", "pimple2", "pimple3");
         var mask = Make("maskbtn", typeof(Animator)).GetComponent<Animator>();
@@ -296,6 +298,7 @@ public class DressUpTests : HostTest
         foreach (var b in bubbles) soap.SendMessage("OnTriggerEnter", b);
         Assert.All(bubbles, b => Assert.True(b.GetComponent<SpriteRenderer>().enabled));
         Assert.True(showerBtn.enabled && soap.GetComponent<Drag_Game3>() == null);
+        Assert.False(Sound("soapsound").isPlaying || Sound("bubblesound").isPlaying);
         bath[0].SendMessage("shower_btn");
         Assert.True(shower.activeSelf && !showerBtn.enabled);
         Engine.Frame();
@@ -330,6 +333,7 @@ public class DressUpTests : HostTest
         Assert.All(shampo, s => Assert.True(s.enabled && s.GetComponent<SpriteRenderer>().enabled));
         Assert.True(showerBtn.enabled);
         Assert.Equal(new Vector3(-2.53f, -2.26f, 0), shampoo.transform.localPosition);
+        Assert.All(bathSounds, n => Assert.False(Sound(n).isPlaying));
         bath[0].SendMessage("shower_btn");
         foreach (var s in shampo) shower.SendMessage("OnTriggerEnter", s);
         Assert.All(shampo, s => Assert.True(s == null));

@@ -301,6 +301,12 @@ public class KiteTests : HostTest
         Assert.False(Line("girlLineRender").enabled);
         Assert.True(Line("lineRender").enabled);
         Assert.Equal(1, GameManager.Instance.cuttedKite);
+
+        Btn("menuBtn").Click();
+        Engine.Run(0.5f);
+        Btn("homeBtn").Click();
+        Engine.Run(0.32f);
+        Assert.Equal("levelSelectionScene", Engine.ActiveScene);
     }
 
     [Fact]

@@ -26,6 +26,7 @@ namespace UnityEngine
         }
         public void PlayOneShot(AudioClip shot) { Play(); }
         public void Stop() { isPlaying = false; }
+        internal override void Disabled() { Stop(); }
     }
 
     public class ParticleSystem : Component

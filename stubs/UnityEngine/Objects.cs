@@ -160,15 +160,15 @@ namespace UnityEngine
         public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
 
         /// <summary>
-        /// Calls the method on every enabled script of this object that has it; a method that
-        /// returns IEnumerator is started as a coroutine.
+        /// Calls the method on every script of this active object that has it, enabled or not; a
+        /// method that returns IEnumerator is started as a coroutine.
         /// </summary>
         public void SendMessage(string methodName, object value = null)
         {
             if (!activeInHierarchy) return;
             foreach (var b in components.OfType<MonoBehaviour>().ToList())
             {
-                if (!b.enabled || b.destroyed) continue;
+                if (b.destroyed) continue;
                 for (var type = b.GetType(); type != null && type != typeof(MonoBehaviour); type = type.BaseType)
                 {
                     var m = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
@@ -228,7 +228,10 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled = true;
+        bool on = true;
+        /// <summary>Turning it off calls Disabled, for components that stop their work then.</summary>
+        public bool enabled { get { return on; } set { on = value; if (!value) Disabled(); } }
+        internal virtual void Disabled() { }
         public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
     }
 

@@ -59,6 +59,19 @@ public class DressUpTests : HostTest
     }
 
     /// <summary>Trigger patches name1..nameN with the tag, a box and a hidden sprite.</summary>
+    /// <summary>A grid's next: its hit plays, a second later the loading screen goes on to the scene of that number.</summary>
+    static void NextGoesOnAfterASecond(MonoBehaviour grid, ParticleSystem hit1, int number, string scene)
+    {
+        LoadingScene.SceneNumber = 0;
+        grid.SendMessage("next");
+        Assert.True(hit1.isPlaying);
+        Engine.Run(0.9f);
+        Assert.Equal(0, LoadingScene.SceneNumber);
+        Engine.Run(2.2f);
+        Assert.Equal(number, LoadingScene.SceneNumber);
+        Assert.Equal(new[] { "LoadingScene", scene }, Engine.ScenesLoaded);
+    }
+
     static BoxCollider[] Patches(string name, int n, string tag, GameObject parent, params Type[] more)
     {
         return Enumerable.Range(1, n).Select(i =>
@@ -109,14 +122,7 @@ public class DressUpTests : HostTest
         grid.SendMessage("grid_btn", 2);
         Assert.Equal(Only(3, 1), Shown(grid.roundgrid));
 
-        LoadingScene.SceneNumber = 0;
-        grid.SendMessage("next");
-        Assert.True(grid.hit1.isPlaying);
-        Engine.Run(0.9f);
-        Assert.Equal(0, LoadingScene.SceneNumber);
-        Engine.Run(2.2f);
-        Assert.Equal(8, LoadingScene.SceneNumber);
-        Assert.Equal(new[] { "LoadingScene", "MakeUpPanelsScene" }, Engine.ScenesLoaded);
+        NextGoesOnAfterASecond(grid, grid.hit1, 8, "MakeUpPanelsScene");
     }
 
     [Fact]
@@ -135,14 +141,7 @@ public class DressUpTests : HostTest
         Assert.Equal(panels.mainhit[1].transform.position, panels.hit.transform.position);
         Assert.True(panels.hit.isPlaying);
 
-        LoadingScene.SceneNumber = 0;
-        panels.SendMessage("next");
-        Assert.True(panels.hit1.isPlaying);
-        Engine.Run(0.9f);
-        Assert.Equal(0, LoadingScene.SceneNumber);
-        Engine.Run(2.2f);
-        Assert.Equal(9, LoadingScene.SceneNumber);
-        Assert.Equal(new[] { "LoadingScene", "DressUpScene" }, Engine.ScenesLoaded);
+        NextGoesOnAfterASecond(panels, panels.hit1, 9, "DressUpScene");
     }
 
     [Fact]

@@ -275,6 +275,16 @@ public class KiteTests : HostTest
         return f;
     }
 
+    /// <summary>The menu opens, and home leads to the level selection.</summary>
+    static void MenuThenHomeLeaves()
+    {
+        Btn("menuBtn").Click();
+        Engine.Run(0.5f);
+        Btn("homeBtn").Click();
+        Engine.Run(0.32f);
+        Assert.Equal("levelSelectionScene", Engine.ActiveScene);
+    }
+
     [Fact]
     public void Free_flight_moves_birds_and_clouds_the_joystick_steers_the_kite_in_its_box_and_the_energy_button_cuts_the_rival()
     {
@@ -302,11 +312,7 @@ public class KiteTests : HostTest
         Assert.True(Line("lineRender").enabled);
         Assert.Equal(1, GameManager.Instance.cuttedKite);
 
-        Btn("menuBtn").Click();
-        Engine.Run(0.5f);
-        Btn("homeBtn").Click();
-        Engine.Run(0.32f);
-        Assert.Equal("levelSelectionScene", Engine.ActiveScene);
+        MenuThenHomeLeaves();
     }
 
     [Fact]
@@ -366,11 +372,7 @@ public class KiteTests : HostTest
         Engine.Run(0.4f);
         Assert.Equal("PrivacyPolicyScene", Engine.ActiveScene);
 
-        Btn("menuBtn").Click();
-        Engine.Run(0.5f);
-        Btn("homeBtn").Click();
-        Engine.Run(0.32f);
-        Assert.Equal("levelSelectionScene", Engine.ActiveScene);
+        MenuThenHomeLeaves();
     }
 
     [Fact]

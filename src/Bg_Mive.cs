@@ -39,7 +39,7 @@ public class Bg_Mive : MonoBehaviour
             thisrigidbody.velocity = transform.up * 0.5f;
         }
 
-        else if (joysticky > 0)
+        else if (joystickx > 0)
         {
             thisrigidbody.velocity = transform.right * 0.5f;
         }

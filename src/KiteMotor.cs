@@ -377,8 +377,8 @@ public class KiteMotor : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs every frame while the player's bar is empty. istrue keeps startscene from rising more
-	/// than once per round, but the counters below still rise every frame.
+	/// Runs every frame while the player's bar is empty. istrue lets startscene, the counters and
+	/// healthplus rise only once per round.
 	/// </summary>
 	public void youlose(){
 		if (GameObject.Find ("health").GetComponent<UnityEngine.UI.Image> ().fillAmount <= 0) {
@@ -410,7 +410,6 @@ public class KiteMotor : MonoBehaviour {
 			if (istrue) {
 				startscene++;
 				istrue = false;
-			}
 			Debug.Log (startscene);
 			// Round 1 reloads the match scene, round 2 shows the lose panel, and round 3 shows it
 			// and resets the count to 0.
@@ -436,6 +435,7 @@ public class KiteMotor : MonoBehaviour {
 			if (healthplus == 3) {
 				healthplus = 0;
 			}
+			}
 		}
 	}
 		/// <summary>
@@ -453,7 +453,6 @@ public class KiteMotor : MonoBehaviour {
 			if (istrue1) {
 				startscene1++;
 				istrue1 = false;
-			}
 			if (startscene1 == 1) {
 				GameManager.Instance.scene_counter++;
 				GameManager.Instance.dress_counter++;
@@ -481,7 +480,7 @@ public class KiteMotor : MonoBehaviour {
 			if (healthplus == 3) {
 				healthplus = 0;
 			}
-		
+			}
 
 		}
 	

@@ -117,7 +117,7 @@ public class kiteFlyingScript : MonoBehaviour,IDragHandler,IPointerUpHandler,IPo
 			GameObject.Find ("playerHealth").GetComponent<Image> ().color = new Color (0f, 255f, 0f, 1f);
 		}
 		if (GameObject.Find ("playerHealth").GetComponent<Image> ().fillAmount < 0.7f && GameObject.Find ("playerHealth").GetComponent<Image> ().fillAmount > 0.5f) {
-			GameObject.Find ("playerHealth").GetComponent<Image> ().color = new Color (170f, 255f, 0f, 1f);
+			GameObject.Find ("playerHealth").GetComponent<Image> ().color = new Color (170f / 255f, 255f, 0f, 1f);
 		}
 		if (GameObject.Find ("playerHealth").GetComponent<Image> ().fillAmount < 0.5f && GameObject.Find ("playerHealth").GetComponent<Image> ().fillAmount > 0.3f) {
 			GameObject.Find ("playerHealth").GetComponent<Image> ().color = new Color (255f, 255f, 0f, 1f);
@@ -130,7 +130,7 @@ public class kiteFlyingScript : MonoBehaviour,IDragHandler,IPointerUpHandler,IPo
 			GameObject.Find ("enemyHealth").GetComponent<Image> ().color = new Color (0f, 255f, 0f, 1f);
 		}
 		if (GameObject.Find ("enemyHealth").GetComponent<Image> ().fillAmount < 0.7f && GameObject.Find ("enemyHealth").GetComponent<Image> ().fillAmount > 0.5f) {
-			GameObject.Find ("enemyHealth").GetComponent<Image> ().color = new Color (170f, 255f, 0f, 1f);
+			GameObject.Find ("enemyHealth").GetComponent<Image> ().color = new Color (170f / 255f, 255f, 0f, 1f);
 		}
 		if (GameObject.Find ("enemyHealth").GetComponent<Image> ().fillAmount < 0.5f && GameObject.Find ("enemyHealth").GetComponent<Image> ().fillAmount > 0.3f) {
 			GameObject.Find ("enemyHealth").GetComponent<Image> ().color = new Color (255f, 255f, 0f, 1f);
@@ -184,7 +184,7 @@ public class kiteFlyingScript : MonoBehaviour,IDragHandler,IPointerUpHandler,IPo
 			// angle comes from the last joystick direction and is negated, because a positive
 			// Euler z turns a kite counter-clockwise.
 			myRigidBody.transform.rotation = Quaternion.Slerp (myRigidBody.transform.rotation, Quaternion.Euler (0,0, (-1 * angle)), turnSpeed * Time.deltaTime);
-			GameObject.Find ("girlKite").transform.rotation = Quaternion.Slerp (myRigidBody.transform.rotation, Quaternion.Euler (0,0, (-1 * angle)), turnSpeed * Time.deltaTime);
+			GameObject.Find ("girlKite").transform.rotation = Quaternion.Slerp (GameObject.Find ("girlKite").transform.rotation, Quaternion.Euler (0,0, (-1 * angle)), turnSpeed * Time.deltaTime);
 		}
 
 		// Force is applied in Update, so how hard the kite is pushed depends on frame rate.

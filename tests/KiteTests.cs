@@ -226,6 +226,7 @@ public class KiteTests : HostTest
         foreach (var bar in new[] { "health", "ComputerHealth" })
         {
             Engine.Reset();
+            int rounds = GameManager.Instance.scene_counter, plus = KiteMotor.healthplus;
             KiteMotor m = null;
             for (int round = 1; round <= 2; round++)
             {
@@ -241,6 +242,9 @@ public class KiteTests : HostTest
             Assert.Equal(2, lost ? KiteMotor.startscene : KiteMotor.startscene1);
             Assert.False(Line(lost ? "line Rendere_Boy" : "line Rendere_Girl").enabled);
             Assert.Equal(lost, Find("Girl_Kite").GetComponent<Girl_KiteMove>().enabled);
+            Assert.Equal(rounds + 2, GameManager.Instance.scene_counter);
+            Assert.Equal(rounds + 2, GameManager.Instance.dress_counter);
+            Assert.Equal((plus + 2) % 3, KiteMotor.healthplus);
         }
     }
 
@@ -444,7 +448,7 @@ public class KiteTests : HostTest
     }
 
     [Fact]
-    public void Background_moves_along_its_up_axis_with_the_joystick_left_and_its_right_axis_with_joysticky_set()
+    public void Background_moves_along_its_up_axis_with_the_joystick_left_and_its_right_axis_with_the_joystick_right()
     {
         MainCamera();
         var joystick = Joystick(Kites(0));
@@ -462,7 +466,6 @@ public class KiteTests : HostTest
         Assert.InRange(p.x, -0.55f, -0.4f);
         Assert.Equal(0f, p.y, 3);
 
-        mover.joysticky = 1;
         Touch(joystick, 300, 150);
         Engine.Run(1f);
         Assert.True(Mathf.Abs(bg.transform.position.x - p.x) < 0.02f);

@@ -14,9 +14,7 @@ public class BackButton : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        // GetKey is true on every frame while the key is held, so a long press can start several
-        // loads.
-        if (Input.GetKey( KeyCode.Escape))
+        if (Input.GetKeyDown( KeyCode.Escape))
         {
             SceneManager.LoadSceneAsync(goToScene);
         }

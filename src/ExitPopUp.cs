@@ -108,7 +108,11 @@ public class ExitPopUp : MonoBehaviour
         buttonAudioSource.PlayOneShot(buttonClickSound);
 
 
+#if UNITY_ANDROID
         Application.OpenURL(RateUs_Android);
+#elif UNITY_IPHONE
+        Application.OpenURL(RateUs_iOS);
+#endif
     }
 
     public void moreFunButton()
@@ -116,7 +120,11 @@ public class ExitPopUp : MonoBehaviour
         buttonAudioSource.PlayOneShot(buttonClickSound);
 
 
+#if UNITY_ANDROID
         Application.OpenURL(MoreFun_Android);
+#elif UNITY_IPHONE
+        Application.OpenURL(MoreFun_iOS);
+#endif
     }
 
 }

@@ -99,7 +99,7 @@ public class InvoiceSceneScript1 : MonoBehaviour {
 	}
 
 	void ScannerClickUp(){
-		GameObject.Find("scanner-light").GetComponent<SpriteRenderer>().enabled = true;						
+		GameObject.Find("scanner-light").GetComponent<SpriteRenderer>().enabled = false;						
 	}
 
 	void Next(){

@@ -38,11 +38,10 @@ public class Alpha_increase : MonoBehaviour
     IEnumerator wait_lip(float WaitTime)
     {
         yield return new WaitForSeconds(WaitTime);
-        // i grows 0, 0.1, 0.2..., so alpha gains 0+0.1+0.2... and hits full within about five
-        // steps, one per second.
+        // Alpha gains 0.1 a step, one step per second, ten steps in all.
         for (float i = 0; i <= 1; i += 0.1f)
         {
-            lipstick.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, lipstick.GetComponent<SpriteRenderer>().color.a + i);
+            lipstick.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, lipstick.GetComponent<SpriteRenderer>().color.a + 0.1f);
             yield return new WaitForSeconds(1);
         }
 

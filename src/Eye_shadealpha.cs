@@ -32,7 +32,7 @@ public class Eye_shadealpha : MonoBehaviour
         yield return new WaitForSeconds(WaitTime);
         for (float i = 0; i <= 1; i += 0.1f)
         {
-            eyeshade.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, eyeshade.GetComponent<SpriteRenderer>().color.a + i);
+            eyeshade.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, eyeshade.GetComponent<SpriteRenderer>().color.a + 0.1f);
             yield return new WaitForSeconds(1);
         }
         if (istrue)

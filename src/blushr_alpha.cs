@@ -36,10 +36,10 @@ public class blushr_alpha : MonoBehaviour
     {
         yield return new WaitForSeconds(WaitTime);
 
-        // Alpha adds 0, 0.1, 0.2..., so it saturates at 1 after about five one-second steps.
+        // Alpha adds 0.1 a step, one step per second, ten steps in all.
         for (float i = 0; i <= 1; i += 0.1f)
         {
-            blushr.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, blushr.GetComponent<SpriteRenderer>().color.a + i);
+            blushr.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, blushr.GetComponent<SpriteRenderer>().color.a + 0.1f);
             yield return new WaitForSeconds(1);
 
         }

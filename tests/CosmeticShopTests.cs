@@ -5,7 +5,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>C8 to C13: shopping bag, checkout, scanner and invoice, make-up stage, castle ending, call-outs.</summary>
+/// <summary>Shopping bag, checkout, scanner and invoice, make-up stage, castle ending, call-outs.</summary>
 public class CosmeticShopTests : HostTest
 {
     static readonly string[] Colours = { "pink", "red", "green", "blue" };

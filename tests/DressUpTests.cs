@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>D11-D20: lock tiers, grids, dress-up and make-up pickers, the look, the bath, the kite-day round, the win screen.</summary>
+/// <summary>Lock tiers, grids, dress-up and make-up pickers, the look, the bath, the kite-day round, the win screen.</summary>
 public class DressUpTests : HostTest
 {
     static readonly (Type Type, string Btn, string Item)[] DressPickers =

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>C1-C7: the main page, the stage and factory maps, and the four factories.</summary>
+/// <summary>The main page, the stage and factory maps, and the four factories.</summary>
 public class FactoryTests : HostTest
 {
     static readonly string[] Stages = { "cosmetic-factory", "shopping", "makeup", "princess-castle" };

@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>K1-K7: the kite choice, the fights, the ready and steer buttons, the camera, the background and the threads.</summary>
+/// <summary>The kite choice, the fights, the ready and steer buttons, the camera, the background and the threads.</summary>
 public class KiteTests : HostTest
 {
     static readonly string[] Spirals = { "Spiral", "Spiral (1)", "Spiral (2)" };

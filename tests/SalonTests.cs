@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-/// <summary>P1-P9: the princess salon, scene by scene, each scene's Start walking through on game time.</summary>
+/// <summary>The princess salon, scene by scene, each scene's Start walking through on game time.</summary>
 public class SalonTests : HostTest
 {
     public SalonTests()

@@ -9,7 +9,7 @@ using C = torvatro.Config;
 using E = ralsanix.elnerex;
 using W = evdavex.Welmedex_Garririo;
 
-/// <summary>S2-S12: consent, back-key pop-ups, banners, small scene scripts and the shared helpers.</summary>
+/// <summary>Consent, back-key pop-ups, banners, small scene scripts and the shared helpers.</summary>
 public class ShellTests : HostTest
 {
     /// <summary>A script that only runs the helpers' coroutines.</summary>

@@ -4,7 +4,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>D1 to D10: main menu, mode choice, shop entrance, garden, the three shops, pop-ups, drag, cash machine.</summary>
+/// <summary>Main menu, mode choice, shop entrance, garden, the three shops, pop-ups, drag, cash machine.</summary>
 public class ShoppingTests : HostTest
 {
     GameObject basket;

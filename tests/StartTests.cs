@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>S1, the start, and the rules of the classes the game was missing.</summary>
+/// <summary>The start, and the rules of the classes the game was missing.</summary>
 public class StartTests : HostTest
 {
     /// <summary>The first scene: the pop-up script with its consent, exit and rate pop-ups.</summary>

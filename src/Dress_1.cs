@@ -27,8 +27,8 @@ public class Dress_1 : MonoBehaviour {
                 Destroy(dress.GetComponent<Drag_Game3>());
                 // The object name must be a whole number or int.Parse throws; it is stored
                 // zero-based, so name "1" is added as 0.
-                var n = int.Parse(this.gameObject.name) - 1;
-                GameManager.Instance.list1.Add(n);
+                var index = int.Parse(this.gameObject.name) - 1;
+                GameManager.Instance.list1.Add(index);
                 dress.transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
                 dress_plus = dress_plus + 1;
                 

@@ -25,8 +25,8 @@ public class Dress_2 : MonoBehaviour {
                 dress.transform.parent = basket.transform;
                 Destroy(dress.GetComponent<Drag_Game3>());
                 // The object name must parse as an integer; name "2" is stored as 1.
-                var n = int.Parse(this.gameObject.name) - 1;
-                GameManager.Instance.list1.Add(n);
+                var index = int.Parse(this.gameObject.name) - 1;
+                GameManager.Instance.list1.Add(index);
                 dress.transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
                 Dress_1.dress_plus = Dress_1.dress_plus + 1;
     

@@ -26,8 +26,8 @@ public class Dress_3 : MonoBehaviour
             UnityEngine.Object.Destroy(this.dress.GetComponent<Drag_Game3>());
             // The object name must parse as an integer, so "3" is stored as index 2; any other
             // name throws FormatException.
-            int num = int.Parse(base.gameObject.name) - 1;
-            GameManager.Instance.list1.Add(num);
+            int index = int.Parse(base.gameObject.name) - 1;
+            GameManager.Instance.list1.Add(index);
             Dress_1.dress_plus++;
             this.dress.transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
             this.dress.GetComponent<SpriteRenderer>().sortingOrder = 1;

@@ -27,9 +27,9 @@ public class Kite_1 : MonoBehaviour
             this.kite.transform.position = GameObject.Find("kite1point").transform.position;
             UnityEngine.Object.Destroy(this.kite.GetComponent<Drag_Game3>());
             // The object name must be an integer; "1" is stored in GameManager.Instance.lst as 0.
-            int num = int.Parse(base.gameObject.name) - 1;
-            GameManager.Instance.lst.Add(num);
-            Debug.Log(num);
+            int index = int.Parse(base.gameObject.name) - 1;
+            GameManager.Instance.lst.Add(index);
+            Debug.Log(index);
             this.kite.transform.parent = this.basket.transform;
             this.kite.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
             Kite_1.kite_plus++;

@@ -22,9 +22,9 @@ public class kite_2 : MonoBehaviour
             this.kite.transform.position = GameObject.Find("kite2point").transform.position;
             UnityEngine.Object.Destroy(this.kite.GetComponent<Drag_Game3>());
             // The name is parsed as a 1-based integer, and a name that is not a number throws.
-            int num = int.Parse(base.gameObject.name) - 1;
-            GameManager.Instance.lst.Add(num);
-            Debug.Log(num);
+            int index = int.Parse(base.gameObject.name) - 1;
+            GameManager.Instance.lst.Add(index);
+            Debug.Log(index);
             this.kite.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
             this.kite.transform.parent = this.basket.transform;
             Kite_1.kite_plus++;

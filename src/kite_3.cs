@@ -23,9 +23,9 @@ public class kite_3 : MonoBehaviour
             this.kite.transform.parent = this.basket.transform;
             UnityEngine.Object.Destroy(this.kite.GetComponent<Drag_Game3>());
             // The name is parsed as a 1-based integer and stored 0-based in lst.
-            int num = int.Parse(base.gameObject.name) - 1;
-            GameManager.Instance.lst.Add(num);
-            Debug.Log(num);
+            int index = int.Parse(base.gameObject.name) - 1;
+            GameManager.Instance.lst.Add(index);
+            Debug.Log(index);
             Kite_1.kite_plus++;
             this.kite.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
         }

@@ -221,14 +221,14 @@ public class KiteMotor : MonoBehaviour {
 			{
 
 			
-				// The int overload of Random.Range excludes the upper bound, so gh is always 0 and
+				// The int overload of Random.Range excludes the upper bound, so roll is always 0 and
 				// the branch below always runs.
-				int gh = Random.Range (0, 1);
+				int roll = Random.Range (0, 1);
 
 			
 				Handheld.Vibrate ();
-				if (gh == 0) {
-					gh = 3;
+				if (roll == 0) {
+					roll = 3;
 				if (healthbar) {
 					StartCoroutine (waitFun());
 				}
@@ -242,9 +242,9 @@ public class KiteMotor : MonoBehaviour {
 			{
 				
 				Handheld.Vibrate ();
-				int gh = Random.Range (0, 1);
-				if (gh == 0) {
-					gh = 3;
+				int roll = Random.Range (0, 1);
+				if (roll == 0) {
+					roll = 3;
 					if (healthbar) {
 						StartCoroutine (waitFun());
 					}
@@ -257,9 +257,9 @@ public class KiteMotor : MonoBehaviour {
 			{
 
 				Handheld.Vibrate ();
-				int gh = Random.Range (0, 1);
-				if (gh == 0) {
-					gh = 3;
+				int roll = Random.Range (0, 1);
+				if (roll == 0) {
+					roll = 3;
 					if (healthbar) {
 						StartCoroutine (waitFun());
 					}
@@ -271,9 +271,9 @@ public class KiteMotor : MonoBehaviour {
 			if(GameObject.Find("Girl_Kite").transform.position.x <GameObject.Find("lerpobject3").transform.position.x) {
 
 				Handheld.Vibrate ();
-				int gh = Random.Range (0, 1);
-				if (gh == 0) {
-					gh = 3;
+				int roll = Random.Range (0, 1);
+				if (roll == 0) {
+					roll = 3;
 					if (healthbar) {
 						StartCoroutine (waitFun());
 					}
@@ -284,9 +284,9 @@ public class KiteMotor : MonoBehaviour {
 			if(GameObject.Find("Girl_Kite").transform.position.x <GameObject.Find("lerpobject4").transform.position.x) {
 
 				Handheld.Vibrate ();
-				int gh = Random.Range (0, 1);
-				if (gh == 0) {
-					gh = 3;
+				int roll = Random.Range (0, 1);
+				if (roll == 0) {
+					roll = 3;
 					if (healthbar) {
 						StartCoroutine (waitFun());
 					}
@@ -296,9 +296,9 @@ public class KiteMotor : MonoBehaviour {
 			if(GameObject.Find("Girl_Kite").transform.position.x <GameObject.Find("lerpobject5").transform.position.x) {
 
 				Handheld.Vibrate ();
-				int gh = Random.Range (0, 1);
-				if (gh == 0) {
-					gh = 3;
+				int roll = Random.Range (0, 1);
+				if (roll == 0) {
+					roll = 3;
 					if (healthbar) {
 						StartCoroutine (waitFun());
 					}
@@ -309,9 +309,9 @@ public class KiteMotor : MonoBehaviour {
 			if(GameObject.Find("Girl_Kite").transform.position.x <GameObject.Find("lerpobject6").transform.position.x) {
 
 				Handheld.Vibrate ();
-				int gh = Random.Range (0, 1);
-				if (gh == 0) {
-					gh = 3;
+				int roll = Random.Range (0, 1);
+				if (roll == 0) {
+					roll = 3;
 					if (healthbar) {
 						StartCoroutine (waitFun());
 					}
@@ -322,9 +322,9 @@ public class KiteMotor : MonoBehaviour {
 			if(GameObject.Find("Girl_Kite").transform.position.x <GameObject.Find("lerpobject7").transform.position.x) {
 
 				Handheld.Vibrate ();
-				int gh = Random.Range (0, 1);
-				if (gh == 0) {
-					gh = 3;
+				int roll = Random.Range (0, 1);
+				if (roll == 0) {
+					roll = 3;
 					if (healthbar) {
 						StartCoroutine (waitFun());
 					}
@@ -335,9 +335,9 @@ public class KiteMotor : MonoBehaviour {
 	
 
 				Handheld.Vibrate ();
-				int gh = Random.Range (0, 1);
-				if (gh == 0) {
-					gh = 3;
+				int roll = Random.Range (0, 1);
+				if (roll == 0) {
+					roll = 3;
 					if (healthbar) {
 						StartCoroutine (waitFun());
 					}
@@ -347,9 +347,9 @@ public class KiteMotor : MonoBehaviour {
 			if(GameObject.Find("Girl_Kite").transform.position.x <GameObject.Find("lerpobject9").transform.position.x) {
 
 				Handheld.Vibrate ();
-				int gh = Random.Range (0, 1);
-				if (gh == 0) {
-					gh = 3;
+				int roll = Random.Range (0, 1);
+				if (roll == 0) {
+					roll = 3;
 					if (healthbar) {
 						StartCoroutine (waitFun());
 					}

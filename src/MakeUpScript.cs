@@ -119,11 +119,11 @@ public class MakeUpScript : MonoBehaviour {
     /// </summary>
     public  void EnableMask()
     {   
-        GameObject[] target = GameObject.FindGameObjectsWithTag("msk");
-        foreach (GameObject entitytarget in target)
+        GameObject[] masks = GameObject.FindGameObjectsWithTag("msk");
+        foreach (GameObject mask in masks)
         {
-            entitytarget.GetComponent<BoxCollider>().enabled = true;
-            entitytarget.GetComponent<SpriteMask>().enabled = true;
+            mask.GetComponent<BoxCollider>().enabled = true;
+            mask.GetComponent<SpriteMask>().enabled = true;
         }
         }
     /// <summary>
@@ -131,11 +131,11 @@ public class MakeUpScript : MonoBehaviour {
     /// </summary>
     public void EnableMask1()
     {
-        GameObject[] target = GameObject.FindGameObjectsWithTag("msk1");
-        foreach (GameObject entitytarget in target)
+        GameObject[] masks = GameObject.FindGameObjectsWithTag("msk1");
+        foreach (GameObject mask in masks)
         {
-            entitytarget.GetComponent<BoxCollider>().enabled = true;
-            entitytarget.GetComponent<SpriteMask>().enabled = true;
+            mask.GetComponent<BoxCollider>().enabled = true;
+            mask.GetComponent<SpriteMask>().enabled = true;
         }
     }
 

@@ -73,18 +73,18 @@ public class Makeup_blushr : MonoBehaviour
         // pickers' buttons.
         btnbox = GameObject.FindGameObjectsWithTag("boxoff");
 
-        foreach (GameObject effect in btnbox)
+        foreach (GameObject button in btnbox)
         {
-            effect.GetComponent<BoxCollider>().enabled = false;
+            button.GetComponent<BoxCollider>().enabled = false;
         }
     }
     void my_functionon()
     {
         btnbox = GameObject.FindGameObjectsWithTag("boxoff");
 
-        foreach (GameObject effect in btnbox)
+        foreach (GameObject button in btnbox)
         {
-            effect.GetComponent<BoxCollider>().enabled = true;
+            button.GetComponent<BoxCollider>().enabled = true;
         }
     }
 

@@ -66,18 +66,18 @@ public class Makeup_lipstick : MonoBehaviour
         // Collects "boxoff" objects at call time; each one needs a BoxCollider.
         btnbox = GameObject.FindGameObjectsWithTag("boxoff");
 
-        foreach (GameObject effect in btnbox)
+        foreach (GameObject button in btnbox)
         {
-            effect.GetComponent<BoxCollider>().enabled = false;
+            button.GetComponent<BoxCollider>().enabled = false;
         }
     }
     void my_functionon()
     {
         btnbox = GameObject.FindGameObjectsWithTag("boxoff");
 
-        foreach (GameObject effect in btnbox)
+        foreach (GameObject button in btnbox)
         {
-            effect.GetComponent<BoxCollider>().enabled = true;
+            button.GetComponent<BoxCollider>().enabled = true;
         }
     }
 

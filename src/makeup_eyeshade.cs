@@ -70,9 +70,9 @@ public class makeup_eyeshade : MonoBehaviour
     {
         btnbox = GameObject.FindGameObjectsWithTag("boxoff");
 
-        foreach (GameObject effect in btnbox)
+        foreach (GameObject button in btnbox)
         {
-            effect.GetComponent<BoxCollider>().enabled = false;
+            button.GetComponent<BoxCollider>().enabled = false;
         }
     }
 
@@ -83,9 +83,9 @@ public class makeup_eyeshade : MonoBehaviour
     {
         btnbox = GameObject.FindGameObjectsWithTag("boxoff");
 
-        foreach (GameObject effect in btnbox)
+        foreach (GameObject button in btnbox)
         {
-            effect.GetComponent<BoxCollider>().enabled = true;
+            button.GetComponent<BoxCollider>().enabled = true;
         }
     }
 }

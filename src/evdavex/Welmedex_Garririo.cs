@@ -138,9 +138,9 @@ namespace evdavex
 		{
 			iTween.MoveTo(GameObject.Find(name),iTween.Hash("y",pos,"time",time,"easetype", iTween.EaseType.linear));
 		}
-		public static void VerticalItween(GameObject name,float pos,float time)
+		public static void VerticalItween(GameObject obj,float pos,float time)
 		{
-			iTween.MoveTo(name,iTween.Hash("y",pos,"time",time,"easetype", iTween.EaseType.linear));
+			iTween.MoveTo(obj,iTween.Hash("y",pos,"time",time,"easetype", iTween.EaseType.linear));
 		}
 
 		public static void VerticalItween_bounce(string name,float pos)
@@ -205,9 +205,9 @@ namespace evdavex
 		{
 			iTween.ScaleTo(GameObject.Find(name),iTween.Hash("x",size,"y",size,"time",time,"easetype", iTween.EaseType.linear));
 		}
-		public static void Scale_xy(GameObject name,float size,float time)
+		public static void Scale_xy(GameObject obj,float size,float time)
 		{
-			iTween.ScaleTo(name,iTween.Hash("x",size,"y",size,"time",time,"easetype", iTween.EaseType.linear));
+			iTween.ScaleTo(obj,iTween.Hash("x",size,"y",size,"time",time,"easetype", iTween.EaseType.linear));
 		}
 
 		/// <summary>
@@ -223,17 +223,17 @@ namespace evdavex
 		{
 			iTween.ScaleTo(GameObject.Find(name),iTween.Hash("y",size,"time",time,"easetype", iTween.EaseType.linear));
 		}
-		public static void Scale_y(GameObject name,float size,float time)
+		public static void Scale_y(GameObject obj,float size,float time)
 		{
-			iTween.ScaleTo(name,iTween.Hash("y",size,"time",time,"easetype", iTween.EaseType.linear));
+			iTween.ScaleTo(obj,iTween.Hash("y",size,"time",time,"easetype", iTween.EaseType.linear));
 		}
 		public static void Scale_x(string name,float size,float time)
 		{
 			iTween.ScaleTo(GameObject.Find(name),iTween.Hash("x",size,"time",time,"easetype", iTween.EaseType.linear));
 		}
-		public static void Scale_x(GameObject name,float size,float time)
+		public static void Scale_x(GameObject obj,float size,float time)
 		{
-			iTween.ScaleTo(name,iTween.Hash("x",size,"time",time,"easetype", iTween.EaseType.linear));
+			iTween.ScaleTo(obj,iTween.Hash("x",size,"time",time,"easetype", iTween.EaseType.linear));
 		}
 		/// <summary>
 		/// Same as RotateTo below: an absolute z angle in degrees over time seconds.
@@ -339,12 +339,12 @@ namespace evdavex
 		}
 
 		/// <summary>
-		/// a sets the grey level of all three channels and d sets alpha. For example, (1, 0.5) is
+		/// grey sets the level of all three channels and alpha the opacity. For example, (1, 0.5) is
 		/// untinted at half opacity.
 		/// </summary>
-		public static void sprite_color(string name,float a,float d)
+		public static void sprite_color(string name,float grey,float alpha)
 		{
-			GameObject.Find(name).GetComponent<SpriteRenderer>().color=new Color(a,a,a,d);
+			GameObject.Find(name).GetComponent<SpriteRenderer>().color=new Color(grey,grey,grey,alpha);
 		}
 
 		public static void change_color(string name,Color32 color_)

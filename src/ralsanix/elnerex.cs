@@ -23,9 +23,9 @@ namespace ralsanix
             iTween.MoveTo(GameObject.Find(str).gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time",t));
         }
 
-        public static void move(GameObject str, float val_1, float val_2, float t)
+        public static void move(GameObject obj, float val_1, float val_2, float t)
         {
-            iTween.MoveTo(str.gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t));
+            iTween.MoveTo(obj.gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t));
         }
 
         //Move_X
@@ -35,9 +35,9 @@ namespace ralsanix
             iTween.MoveTo(GameObject.Find(str).gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t));
         }
 
-        public static void move_x(GameObject str, float val, float t)
+        public static void move_x(GameObject obj, float val, float t)
         {
-            iTween.MoveTo(str.gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t));
+            iTween.MoveTo(obj.gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t));
         }
 
         //Move_Y
@@ -46,9 +46,9 @@ namespace ralsanix
         {
             iTween.MoveTo(GameObject.Find(str).gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t));
         }
-        public static void move_y(GameObject str, float val, float t)
+        public static void move_y(GameObject obj, float val, float t)
         {
-            iTween.MoveTo(str.gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t));
+            iTween.MoveTo(obj.gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t));
         }
 
         //Rotation Functions
@@ -61,9 +61,9 @@ namespace ralsanix
         {
             iTween.RotateTo(GameObject.Find(str).gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "time", t));
         }
-        public static void rotate(GameObject str, float val, float t)
+        public static void rotate(GameObject obj, float val, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "time", t));
+            iTween.RotateTo(obj.gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "time", t));
         }
 
         //To Rotate By
@@ -73,9 +73,9 @@ namespace ralsanix
              // until the object's tweens are stopped.
              iTween.RotateBy(GameObject.Find(str).gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "speed", 700f, "looptype", iTween.LoopType.loop));
         }
-        public static void rotate_by(GameObject str, float val)
+        public static void rotate_by(GameObject obj, float val)
         {
-            iTween.RotateBy(str.gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "speed", 700f, "looptype", iTween.LoopType.loop));
+            iTween.RotateBy(obj.gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "speed", 700f, "looptype", iTween.LoopType.loop));
         }
 
 
@@ -88,9 +88,9 @@ namespace ralsanix
             iTween.ScaleTo(GameObject.Find(str).gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time",t));
         }
 
-        public static void scale(GameObject str, float val_1, float val_2, float t)
+        public static void scale(GameObject obj, float val_1, float val_2, float t)
         {
-            iTween.ScaleTo(str.gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t));
+            iTween.ScaleTo(obj.gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t));
         }
 
         //scale_x
@@ -99,9 +99,9 @@ namespace ralsanix
             iTween.ScaleTo(GameObject.Find(str).gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t));
         }
 
-        public static void scale_x(GameObject str, float val, float t)
+        public static void scale_x(GameObject obj, float val, float t)
         {
-            iTween.ScaleTo(str.gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t));
+            iTween.ScaleTo(obj.gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t));
         }
 
         //scale_y
@@ -110,9 +110,9 @@ namespace ralsanix
             iTween.ScaleTo(GameObject.Find(str).gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t));
         }
 
-        public static void scale_y(GameObject str, float val, float t)
+        public static void scale_y(GameObject obj, float val, float t)
         {
-            iTween.ScaleTo(str.gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t));
+            iTween.ScaleTo(obj.gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t));
         }
 
 
@@ -125,9 +125,9 @@ namespace ralsanix
             iTween.RotateTo(GameObject.Find(str).gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t,"looptype", iTween.LoopType.loop));
         }
 
-        public static void shake(GameObject str, float val_1, float val_2, float t)
+        public static void shake(GameObject obj, float val_1, float val_2, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
+            iTween.RotateTo(obj.gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
 
         //shake_x
@@ -136,9 +136,9 @@ namespace ralsanix
             iTween.RotateTo(GameObject.Find(str).gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
 
-        public static void shake_x(GameObject str, float val, float t)
+        public static void shake_x(GameObject obj, float val, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
+            iTween.RotateTo(obj.gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
 
         //shake_y
@@ -147,9 +147,9 @@ namespace ralsanix
             iTween.RotateTo(GameObject.Find(str).gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
 
-        public static void shake_y(GameObject str, float val, float t)
+        public static void shake_y(GameObject obj, float val, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
+            iTween.RotateTo(obj.gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
 
         //shake_z
@@ -158,9 +158,9 @@ namespace ralsanix
             iTween.RotateTo(GameObject.Find(str).gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
 
-        public static void shake_z(GameObject str, float val, float t)
+        public static void shake_z(GameObject obj, float val, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
+            iTween.RotateTo(obj.gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
 
 
@@ -176,9 +176,9 @@ namespace ralsanix
             GameObject.Find(str).gameObject.GetComponent<BoxCollider>().enabled = true;
         }
 
-        public static void col_on(GameObject str)
+        public static void col_on(GameObject obj)
         {
-            str.gameObject.GetComponent<BoxCollider>().enabled = true;
+            obj.gameObject.GetComponent<BoxCollider>().enabled = true;
         }
 
 
@@ -188,9 +188,9 @@ namespace ralsanix
             GameObject.Find(str).gameObject.GetComponent<BoxCollider>().enabled = false;
         }
 
-        public static void col_off(GameObject str)
+        public static void col_off(GameObject obj)
         {
-            str.gameObject.GetComponent<BoxCollider>().enabled = false;
+            obj.gameObject.GetComponent<BoxCollider>().enabled = false;
         }
 
 
@@ -206,9 +206,9 @@ namespace ralsanix
             GameObject.Find(str).gameObject.GetComponent<tk2dButton>().enabled = false;
         }
 
-        public static void but_off(GameObject str)
+        public static void but_off(GameObject obj)
         {
-            str.GetComponent<tk2dButton>().enabled = false;
+            obj.GetComponent<tk2dButton>().enabled = false;
         }
 
 
@@ -218,9 +218,9 @@ namespace ralsanix
             GameObject.Find(str).gameObject.GetComponent<tk2dButton>().enabled = true;
         }
 
-        public static void but_on(GameObject str)
+        public static void but_on(GameObject obj)
         {
-            str.gameObject.GetComponent<tk2dButton>().enabled = true;
+            obj.gameObject.GetComponent<tk2dButton>().enabled = true;
         }
 
 
@@ -235,9 +235,9 @@ namespace ralsanix
             GameObject.Find(str).gameObject.GetComponent<SpriteRenderer>().enabled = true;
         }
 
-        public static void sprite_on(GameObject str)
+        public static void sprite_on(GameObject obj)
         {
-            str.gameObject.GetComponent<SpriteRenderer>().enabled = true;
+            obj.gameObject.GetComponent<SpriteRenderer>().enabled = true;
         }
 
 
@@ -247,9 +247,9 @@ namespace ralsanix
             GameObject.Find(str).gameObject.GetComponent<SpriteRenderer>().enabled = false;
         }
 
-        public static void sprite_off(GameObject str)
+        public static void sprite_off(GameObject obj)
         {
-            str.gameObject.GetComponent<SpriteRenderer>().enabled = false;
+            obj.gameObject.GetComponent<SpriteRenderer>().enabled = false;
         }
 
 
@@ -266,9 +266,9 @@ namespace ralsanix
             GameObject.Find(str).gameObject.GetComponent<SpriteRenderer>().sortingOrder = n;
         }
 
-        public static void layer(GameObject str, int n)
+        public static void layer(GameObject obj, int n)
         {
-            str.gameObject.GetComponent<SpriteRenderer>().sortingOrder = n;
+            obj.gameObject.GetComponent<SpriteRenderer>().sortingOrder = n;
         }
 
 
@@ -462,9 +462,9 @@ namespace ralsanix
             iTween.ScaleTo(GameObject.Find(str), iTween.Hash("x", 0.8f, "y", 0.8f, "easetype", iTween.EaseType.linear, "time", 0.5f, "looptype", iTween.LoopType.pingPong));
         }
 
-        public static void pop_up(GameObject str)
+        public static void pop_up(GameObject obj)
         {
-            iTween.ScaleTo(str, iTween.Hash("x", 0.8f, "y", 0.8f, "easetype", iTween.EaseType.linear, "time", 0.5f, "looptype", iTween.LoopType.pingPong));
+            iTween.ScaleTo(obj, iTween.Hash("x", 0.8f, "y", 0.8f, "easetype", iTween.EaseType.linear, "time", 0.5f, "looptype", iTween.LoopType.pingPong));
         }
 
         public static void pop_Stop(string str)
@@ -473,9 +473,9 @@ namespace ralsanix
             // on the scale at once.
             iTween.ScaleTo(GameObject.Find(str), iTween.Hash("x", 1f, "y", 1f, "easetype", iTween.EaseType.linear, "time", 0.1f));
         }
-        public static void pop_Stop(GameObject str)
+        public static void pop_Stop(GameObject obj)
         {
-            iTween.ScaleTo(str, iTween.Hash("x", 1f, "y", 1f, "easetype", iTween.EaseType.linear, "time", 0.1f));
+            iTween.ScaleTo(obj, iTween.Hash("x", 1f, "y", 1f, "easetype", iTween.EaseType.linear, "time", 0.1f));
         }
 
 

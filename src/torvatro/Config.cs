@@ -19,14 +19,14 @@ namespace torvatro
 		public static void box_collider_bool(String ob, bool flag)
 		{
 			GameObject go =  GameObject.Find (ob);
-			BoxCollider ani = go.GetComponent<BoxCollider> ();
-			ani.enabled = flag;
+			BoxCollider box = go.GetComponent<BoxCollider> ();
+			box.enabled = flag;
 		}
 		public static void btn_bool(String ob, bool flag)
 		{
 			GameObject go =  GameObject.Find (ob);
-			tk2dButton ani = go.GetComponent<tk2dButton> ();
-			ani.enabled = flag;
+			tk2dButton button = go.GetComponent<tk2dButton> ();
+			button.enabled = flag;
 		}
 		public static void move_obj(String ob,float x,float y,float time)
 		{

@@ -17,10 +17,10 @@ namespace brilarix
 
         /// <summary>
         /// These counters are static, so every Scene2 instance (brush, soap, shampoo, shower)
-        /// shares them. Start resets value and value2 but not value3; value3 is reset only after
-        /// the shower rinses off all 55 shampoo patches.
+        /// shares them. Start resets partindex and scrubcount but not rinsecount; rinsecount is
+        /// reset only after the shower rinses off all 55 shampoo patches.
         /// </summary>
-        static int value = 0, value2 = 0, value3 = 0;
+        static int partindex = 0, scrubcount = 0, rinsecount = 0;
 
         List<GameObject> listofbuble = new List<GameObject>();
 
@@ -39,8 +39,8 @@ namespace brilarix
             // screen.
             Camera.main.aspect = 1.5f;
             count = 0;
-            value = 0;
-            value2 = 0;
+            partindex = 0;
+            scrubcount = 0;
         }
 	
         // Update is called once per frame
@@ -52,11 +52,11 @@ namespace brilarix
         {
             // Completes after the fourth call. The counter is then reset to 0, so four more calls
             // would run this block again.
-            value2++;
-            Debug.Log("value2=" + value2);
-            if (value2 == 4)
+            scrubcount++;
+            Debug.Log("scrubcount=" + scrubcount);
+            if (scrubcount == 4)
             {
-                value2 = 0;
+                scrubcount = 0;
                 // Removing Drag first stops the player from grabbing the brush back before it is
                 // parked and hidden.
                 Destroy(GameObject.Find("brush").GetComponent<Drag_Game3>());
@@ -203,11 +203,11 @@ namespace brilarix
                 {
 			        other.gameObject.GetComponent<BoxCollider>().enabled = false;
 			        iTween.FadeTo(other.gameObject, iTween.Hash("alpha", 0, "time", 2f, "easetype", "easeInOutQuad"));
-			        value3++;
-			        Debug.Log("value3=" + value3);
+			        rinsecount++;
+			        Debug.Log("rinsecount=" + rinsecount);
 			        // Only the fourth scrub patch starts the shampoo step, and it does so 3
 			        // seconds later while the patch fades out.
-			        if (value3 == 4) {
+			        if (rinsecount == 4) {
 
 				        yield return new WaitForSeconds(3f);
                         GameObject.Find("hand1").GetComponent<SpriteRenderer>().enabled = true;
@@ -249,9 +249,9 @@ namespace brilarix
 				        gameObject.GetComponent<BoxCollider>().size = new Vector2(1.725998f, 1.594611f);
 				        GameObject.Find("shower").SetActive(false);
 				        count=0;
-				        value=0;
-				        value2=0;
-				        value3=0;
+				        partindex=0;
+				        scrubcount=0;
+				        rinsecount=0;
                         iTween.MoveTo(GameObject.Find("nxtbtn"), iTween.Hash("x", 379f, "y", 241f, "islocal", true, "time", 1f, "easetype",iTween.EaseType.easeInBounce));
                         scrubobj.SetActive(true);
 
@@ -269,20 +269,20 @@ namespace brilarix
                 switch (other.gameObject.name)
                 {
                     case "part1":
-                        value = 1;
-                        listofscrumb[value].GetComponent<Animator>().enabled = true;
+                        partindex = 1;
+                        listofscrumb[partindex].GetComponent<Animator>().enabled = true;
                         break;
                     case "part2":
-                        value = 2;
-                        listofscrumb[value].GetComponent<Animator>().enabled = true;
+                        partindex = 2;
+                        listofscrumb[partindex].GetComponent<Animator>().enabled = true;
                         break;
                     case "part3":
-                        value = 3;
-                        listofscrumb[value].GetComponent<Animator>().enabled = true;
+                        partindex = 3;
+                        listofscrumb[partindex].GetComponent<Animator>().enabled = true;
                         break;
                     case "part4":
-                        value = 4;
-                        listofscrumb[value].GetComponent<Animator>().enabled = true;
+                        partindex = 4;
+                        listofscrumb[partindex].GetComponent<Animator>().enabled = true;
                         break;
                 }
 
@@ -299,20 +299,20 @@ namespace brilarix
                 switch (other.gameObject.name)
                 {
                     case "part1":
-                        value = 1;
-                        listofscrumb[value].GetComponent<Animator>().enabled = false;
+                        partindex = 1;
+                        listofscrumb[partindex].GetComponent<Animator>().enabled = false;
                         break;
                     case "part2":
-                        value = 2;
-                        listofscrumb[value].GetComponent<Animator>().enabled = false;
+                        partindex = 2;
+                        listofscrumb[partindex].GetComponent<Animator>().enabled = false;
                         break;
                     case "part3":
-                        value = 3;
-                        listofscrumb[value].GetComponent<Animator>().enabled = false;
+                        partindex = 3;
+                        listofscrumb[partindex].GetComponent<Animator>().enabled = false;
                         break;
                     case "part4":
-                        value = 4;
-                        listofscrumb[value].GetComponent<Animator>().enabled = false;
+                        partindex = 4;
+                        listofscrumb[partindex].GetComponent<Animator>().enabled = false;
                         break;
                 }
             }
